@@ -1,0 +1,37 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ShipSlow : MonoBehaviour
+{
+	public float Damage;
+    private bool Active = true;
+
+
+	void Update() 
+	{
+		// i starts at 0 again every frame, so it never passes 20 and Active is not restored here.
+		float i = 0.0f;
+		i += 1;
+   		if(i > 20)
+        {
+        	Active = true;
+        	i = 0;
+        }
+    }
+
+	void OnTriggerStay(Collider collision)
+	{
+       	if (collision.gameObject.tag == "Player" && Active)
+		{
+			// The messages go to the player's collider, not to Game_Controller.
+			collision.SendMessage("Damage", Damage);
+			collision.SendMessage("SlowDown");
+			GameObject.Find("_SoundManager").SendMessage("SlowSound");
+   			GameObject.Find("Game_Controller/MainCamera/FX_Screen").particleSystem.Emit(1);
+   			GameObject.Find("Game_Controller/MainCamera/FX_Electric").particleSystem.startColor = Color.red;
+   			GameObject.Find("Game_Controller/MainCamera/FX_Electric").particleSystem.Emit(3);
+		    // Once Active is false, the slowdown applies only on the first contact.
+		    Active = false;
+    	}
+    }
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Timer : MonoBehaviour
+{
+	public GUIText ShowSec;
+    public GUIText ShowMin;
+
+	private float sec;
+	private int min;
+	private bool GameActive = true;
+	private float time;
+
+	void Start () 
+	{
+		 time = 0;
+	}
+	
+	void FixedUpdate() 
+	{
+		if (GameActive)
+		{
+			// Time.time counts from when the app started, not from when this object started.
+			time = Time.time;
+			
+	   		// Under one minute the display shows whole seconds. Past 60 it shows the raw
+	   		// remainder, for example 75.3 gives 1 min and 15.3 sec.
+	   		sec = Mathf.Round (time);
+			min = (int) Mathf.Floor (time/60);
+			
+			ShowMin.text = string.Empty + min;
+	
+			if(time > 60)
+				sec = time - (min*60); 
+			
+			ShowSec.text = string.Empty + sec;
+		}
+    }
+
+    void StopTimer()
+    {
+        GameActive = false;
+    }
+    
+}
