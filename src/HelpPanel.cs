@@ -33,6 +33,21 @@ public class HelpPanel : MonoBehaviour {
 	/// Each topic method below is a message receiver named after a value of Help.HelpToShow, and
 	/// sets both text lines and the portrait.
 	/// </summary>
+	void Home(){
+		if(Localize=="French"){
+		Line1.text="Bienvenue! D'ici tu lances une course ou vas au garage";
+		Line2.text="Tu y trouves aussi tes succès et les options";
+		}
+		else if(Localize=="Russian"){
+		Line1.text="Добро пожаловать! Отсюда ты начинаешь гонку или идёшь в гараж";
+		Line2.text="Здесь же твои достижения и настройки";
+		}
+		else{
+		Line1.text="Welcome! From here start a race or visit the garage";
+		Line2.text="Your achievements and the settings are here too";
+		}
+		Portrait.texture = PortraitPic[0];
+	}
 	void Garage(){
 		// Matching is on the full language name; any other value, including an empty one, falls
 		// through to English.
@@ -50,8 +65,8 @@ public class HelpPanel : MonoBehaviour {
 		Line1.text="I present my mechanic Zeek";
 		Line2.text="It does wonders with a shoestring!";
 		}
-		// Portrait 0 is used for the Garage, Succes and Settings topics, portrait 1 for Stats,
-		// Skin and both power-up topics.
+		// Portrait 0 is used for the Home, Garage, Succes and Settings topics, portrait 1 for
+		// Stats, Skin and both power-up topics.
 		Portrait.texture = PortraitPic[0];
 	}
 	void Stats(){

@@ -15,7 +15,7 @@ public class SuccesSpeedWay : MonoBehaviour
 
 	void OnTriggerExit (Collider col) 
 	{
-		if (col.gameObject.tag == "Player" && S16 != 1)
+		if (col.gameObject.tag == "Player" && S16 == 0)
 		{
 			PlayerPrefs.SetInt("S16", 1);
 			GameObject.Find("Celebration/NewSucces").animation.Play();

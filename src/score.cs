@@ -35,7 +35,7 @@ public class score : MonoBehaviour {
 		if(tmp=="French") Lang="Fr";
 		else Lang="Eng";
 		
-		Xscore = PlayerPrefs.GetInt("Xscore");
+		Xscore = PlayerPrefs.GetInt("Xscore",Xscore);
 		
 	}
 	/// <summary>
