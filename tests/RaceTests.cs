@@ -368,12 +368,16 @@ public class RaceTests : GameTest
 		Assert.Equal("" + z, board.ShowDistance.text);
 		Assert.Equal("40", board.ShowPoints.text);
 		Assert.Equal("70", board.ShowDamage.text);
+		Assert.Equal("40", board.ShowPointScore.text);
 		Assert.True(board.Buttons.activeSelf);
 
+		ship.SendMessage("Repare", 50);
+		Assert.Equal(100, ShipController.MaxHealth);
 		Manager.SendMessage("StartGame");
-		ship.SendMessage("Damage", 100);
+		ship.SendMessage("Damage", 120);
 		Engine.Step(0.1f);
 		Assert.False(GameManager.GameActive);
+		Assert.Equal(0, ShipController.MaxHealth);
 	}
 
 	[Fact]
