@@ -11,8 +11,8 @@ public class PowerUpSwitcher : MonoBehaviour
 	
 	void Start () 
 	{
-	   	// The int form of Random.Range excludes 1, so Rand is always 0.
-	   	Rand = Random.Range (0, 1);
+	   	// The int form of Random.Range excludes the maximum, so Rand is 0 or 1.
+	   	Rand = Random.Range (0, 2);
 	   	if (Rand == 0)
 		{
 			SpeedUp.SetActive(true);
@@ -22,7 +22,7 @@ public class PowerUpSwitcher : MonoBehaviour
 
 	   	if (Rand == 1)
 		{
-			SpeedUp.SetActive(true);
+			SlowDown.SetActive(true);
 			Destroy(gameObject);
 		}
 		

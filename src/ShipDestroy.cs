@@ -11,13 +11,11 @@ public class ShipDestroy : MonoBehaviour
 	public Transform HitPrefab;
 
     private bool Active = true;
+	private float i = 0.0f;
 
 
 	void Update() 
 	{
-		// i is a local that is reset to 0 on every frame, so it only ever reaches 1 and this
-		// branch never re-enables Active.
-		float i = 0.0f;
 		i += 1;
    		if(i > 60)
         {
@@ -35,11 +33,10 @@ public class ShipDestroy : MonoBehaviour
 			ContactPoint contact = collision.contacts[0];
         	Vector3 pos = contact.point;
 			Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
-       		// The literal 5 is sent here, not the Damage field.
-       		GameObject.Find("Game_Controller").SendMessage("Damage", 5);
+       		GameObject.Find("Game_Controller").SendMessage("Damage", Damage);
        		GameObject.Find("Game_Controller/MainCamera/FX_Screen").particleSystem.Emit(1);
             Instantiate(HitPrefab, pos, rot);
-		    // After the first hit, further contact deals no damage while Active stays false.
+		    // After a hit, further contact deals no damage until Update re-arms Active, every 60 frames.
 		    Active = false;
     	}
     }

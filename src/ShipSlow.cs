@@ -5,12 +5,11 @@ public class ShipSlow : MonoBehaviour
 {
 	public float Damage;
     private bool Active = true;
+	private float i = 0.0f;
 
 
 	void Update() 
 	{
-		// i starts at 0 again every frame, so it never passes 20 and Active is not restored here.
-		float i = 0.0f;
 		i += 1;
    		if(i > 20)
         {
@@ -30,7 +29,7 @@ public class ShipSlow : MonoBehaviour
    			GameObject.Find("Game_Controller/MainCamera/FX_Screen").particleSystem.Emit(1);
    			GameObject.Find("Game_Controller/MainCamera/FX_Electric").particleSystem.startColor = Color.red;
    			GameObject.Find("Game_Controller/MainCamera/FX_Electric").particleSystem.Emit(3);
-		    // Once Active is false, the slowdown applies only on the first contact.
+		    // Once Active is false, the slowdown waits until Update re-arms it, every 20 frames.
 		    Active = false;
     	}
     }

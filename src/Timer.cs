@@ -20,12 +20,11 @@ public class Timer : MonoBehaviour
 	{
 		if (GameActive)
 		{
-			// Time.time counts from when the app started, not from when this object started.
-			time = Time.time;
+			time += Time.deltaTime;
 			
 	   		// Under one minute the display shows whole seconds. Past 60 it shows the raw
 	   		// remainder, for example 75.3 gives 1 min and 15.3 sec.
-	   		sec = Mathf.Round (time);
+	   		sec = Mathf.Floor (time);
 			min = (int) Mathf.Floor (time/60);
 			
 			ShowMin.text = string.Empty + min;

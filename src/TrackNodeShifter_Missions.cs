@@ -15,7 +15,6 @@ public class TrackNodeShifter_Missions : MonoBehaviour
 		Pos = transform.position;
 	    Target.z = Pos.z + Offset;
 
-	    // Lot counts every exit, including those by non-player colliders.
 	    if (Lot == 0 && col.gameObject.tag == "Player")
 	    {
 			gameObject.transform.position = Target;
@@ -41,6 +40,6 @@ public class TrackNodeShifter_Missions : MonoBehaviour
 	    }
 
 		// Past 3 nothing spawns or moves, so the track segment stops shifting.
-		Lot ++;
+		if (col.gameObject.tag == "Player") Lot ++;
 	}
 }

@@ -64,7 +64,7 @@ public class score : MonoBehaviour {
 		yield return new WaitForSeconds(TimeOffset);
 		ShowPoints.enabled=true;
 		ShowPoints.text=""+Score;
-		ShowPoints.animation.Rewind();
+		ShowPoints.animation.Play();
 		audio.PlayOneShot(ScoreSound);
 		yield return new WaitForSeconds(TimeOffset);
 		ShowDamage.enabled=true;
@@ -173,11 +173,10 @@ public class score : MonoBehaviour {
 		int ScoreCap2 = 1500;
 		int ScoreCap3 = 3000;
 		Note.enabled=true;
-		// Grade image chosen by Total; later matching checks overwrite earlier ones, and French
-		// uses indexes 4 to 8.
+		// Grade image chosen by Total; French uses indexes 4 to 8.
 		if(Total<ScoreCap1) if(Lang=="Fr")Note.guiTexture.texture = TextureNote[4]; else Note.guiTexture.texture = TextureNote[0];
-		if(Total>=ScoreCap1 && Score<ScoreCap2) if(Lang=="Fr")Note.guiTexture.texture = TextureNote[5]; else Note.guiTexture.texture = TextureNote[1];
-		if(Total>=ScoreCap2 && Score<ScoreCap3) if(Lang=="Fr")Note.guiTexture.texture = TextureNote[8]; else Note.guiTexture.texture = TextureNote[8];
+		if(Total>=ScoreCap1 && Total<ScoreCap2) if(Lang=="Fr")Note.guiTexture.texture = TextureNote[5]; else Note.guiTexture.texture = TextureNote[1];
+		if(Total>=ScoreCap2 && Total<ScoreCap3) if(Lang=="Fr")Note.guiTexture.texture = TextureNote[8]; else Note.guiTexture.texture = TextureNote[8];
 		if(Total>=ScoreCap3) if(Lang=="Fr")Note.guiTexture.texture = TextureNote[6]; else Note.guiTexture.texture = TextureNote[2];
 		
 		Note.animation.Play();

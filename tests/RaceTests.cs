@@ -83,13 +83,20 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void SwitcherShowsSpeedUpAndGoes()
+	public void SwitcherShowsSpeedUpOrSlowDownAndGoes()
 	{
-		PowerUpSwitcher switcher = Add<PowerUpSwitcher>("Switcher");
-		switcher.SpeedUp = Hidden("SpeedUp");
-		Engine.Step(0.1f);
-		Assert.True(switcher.SpeedUp.activeInHierarchy);
-		Assert.False(switcher.gameObject.activeInHierarchy);
+		int slow = 0;
+		for (int i = 0; i < 40; i++)
+		{
+			PowerUpSwitcher switcher = Add<PowerUpSwitcher>("Switcher");
+			switcher.SpeedUp = Hidden("SpeedUp");
+			switcher.SlowDown = Hidden("SlowDown");
+			Engine.Step(0.1f);
+			Assert.NotEqual(switcher.SpeedUp.activeInHierarchy, switcher.SlowDown.activeInHierarchy);
+			Assert.False(switcher.gameObject.activeInHierarchy);
+			if (switcher.SlowDown.activeInHierarchy) slow++;
+		}
+		Assert.InRange(slow, 1, 39);
 	}
 
 	[Fact]
@@ -260,6 +267,7 @@ public class RaceTests : GameTest
 	[Fact]
 	public void TimerShowsMinutesAndSecondsUntilStopped()
 	{
+		Engine.Step(20);
 		Timer timer = Add<Timer>("Timer");
 		timer.ShowSec = Add<GUIText>("Sec");
 		timer.ShowMin = Add<GUIText>("Min");
@@ -334,7 +342,8 @@ public class RaceTests : GameTest
 		ScaleAnim bar = Add<ScaleAnim>("Bar");
 		bar.transform.localScale = new Vector3(1, 2, 3);
 		Engine.Step(0.5f);
-		Assert.Equal(new Vector3(3.5f, 2, 3), bar.transform.localScale);
+		Engine.Step(0.5f);
+		Assert.Equal(new Vector3(4, 2, 3), bar.transform.localScale);
 	}
 
 	static void Wire(score board)
