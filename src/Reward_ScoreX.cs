@@ -28,8 +28,8 @@ public class Reward_ScoreX : MonoBehaviour
 
 		    	// Xscore keeps only the highest multiplier that has been claimed, so claiming a
 		    	// lower reward never lowers it.
-		    	int score = PlayerPrefs.GetInt("Xscore");
-		        if(score < ScoreX)
+		    	int Xscore = PlayerPrefs.GetInt("Xscore");
+		        if(Xscore < ScoreX)
 				PlayerPrefs.SetInt("Xscore", ScoreX);
 
 				GameObject.Find("Celebration/Messages").SendMessage("ShowMessage", Mess);

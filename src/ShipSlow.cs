@@ -18,13 +18,13 @@ public class ShipSlow : MonoBehaviour
         }
     }
 
-	void OnTriggerStay(Collider collision)
+	void OnTriggerStay(Collider col)
 	{
-       	if (collision.gameObject.tag == "Player" && Active)
+       	if (col.gameObject.tag == "Player" && Active)
 		{
 			// The messages go to the player's collider, not to Game_Controller.
-			collision.SendMessage("Damage", Damage);
-			collision.SendMessage("SlowDown");
+			col.SendMessage("Damage", Damage);
+			col.SendMessage("SlowDown");
 			GameObject.Find("_SoundManager").SendMessage("SlowSound");
    			GameObject.Find("Game_Controller/MainCamera/FX_Screen").particleSystem.Emit(1);
    			GameObject.Find("Game_Controller/MainCamera/FX_Electric").particleSystem.startColor = Color.red;

@@ -11,8 +11,8 @@ public class StartGame : MonoBehaviour
 		GameObject.Find("_SoundManager").SendMessage("ButtonSound");
 		// When BonusStart is 1 the scene LevelToLoad is loaded; for any other value the game is
 		// started through _GameManager.
-		int skin = PlayerPrefs.GetInt("BonusStart");    
-    	if(skin == 1)
+		int BonusStart = PlayerPrefs.GetInt("BonusStart");    
+    	if(BonusStart == 1)
     	{
 			Application.LoadLevel(LevelToLoad);
 			

@@ -31,8 +31,8 @@ public class score : MonoBehaviour {
 	public AudioClip EndSound;
 	private string Lang;
 	void Start () {
-		string tmp = Application.systemLanguage.ToString();
-		if(tmp=="French") Lang="Fr";
+		string sysLanguage = Application.systemLanguage.ToString();
+		if(sysLanguage=="French") Lang="Fr";
 		else Lang="Eng";
 		
 		Xscore = PlayerPrefs.GetInt("Xscore",Xscore);
