@@ -22,8 +22,7 @@ public class Boost : MonoBehaviour
             GameObject.Find("_SoundManager").SendMessage("TurboSound");
         	// The boost factor is 1.25.
         	GameObject.Find("Game_Controller").SendMessage("Boost", 1.25f);
-        	Vector3 Pos = new Vector3();
-            Pos = gameObject.transform.position;
+        	Vector3 Pos = gameObject.transform.position;
             Pos.y = 1;
             Instantiate(FX, Pos, transform.rotation);
             // The renderer is hidden at once, and the object is destroyed after two seconds. Its

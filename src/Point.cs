@@ -31,8 +31,7 @@ public class Point : MonoBehaviour
 
         	GameObject.Find("_GameManager").SendMessage("AddPoints", Points);
         	GameObject.Find("_SoundManager").SendMessage("PointSound");
-        	Vector3 Pos = new Vector3();
-            Pos = gameObject.transform.position;
+        	Vector3 Pos = gameObject.transform.position;
             Pos.y = 1;
             Instantiate(FX, Pos, transform.rotation);
             // The trigger is still active during the two-second wait, so another entry can add

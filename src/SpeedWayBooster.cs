@@ -21,38 +21,32 @@ public class SpeedWayBooster : MonoBehaviour
 		if (col.gameObject.tag == "Player")
 		{
 			GameObject.Find("_SoundManager").SendMessage("BoostSound");
-            Vector3 pos = new Vector3();
-            pos = transform.position;
+            Vector3 pos = transform.position;
 
             // Speed and points rise with distance along z. For example, with Cap1=1000 and
             // Cap2=2000, a booster at z=1500 sends speed 10 and 10 points.
-            float i = 8f;
-            float z1 = 10f;
-            float z2 = 12f;
-			float z3 = 14f;
-
 			if(pos.z < Cap1)
 			{
-			GameObject.Find("Game_Controller").SendMessage("SpeedWay", i);
+			GameObject.Find("Game_Controller").SendMessage("SpeedWay", 8f);
 			GameObject.Find("_GameManager").SendMessage("AddPoints", 5);
 			}
 
 			if(pos.z >= Cap1 && (pos.z < Cap2))
 			{
-			GameObject.Find("Game_Controller").SendMessage("SpeedWay", z1);
+			GameObject.Find("Game_Controller").SendMessage("SpeedWay", 10f);
 			GameObject.Find("_GameManager").SendMessage("AddPoints", 10);
 			}
 
 			if(pos.z >= Cap2 && (pos.z < Cap3))
 			{
-			GameObject.Find("Game_Controller").SendMessage("SpeedWay", z2);
+			GameObject.Find("Game_Controller").SendMessage("SpeedWay", 12f);
 			GameObject.Find("_GameManager").SendMessage("AddPoints", 50);
 			}
 
 			// The tiers above Cap2 both give 50 points; only their speeds differ.
 			if(pos.z >= Cap3)
 			{
-			GameObject.Find("Game_Controller").SendMessage("SpeedWay", z3);
+			GameObject.Find("Game_Controller").SendMessage("SpeedWay", 14f);
 			GameObject.Find("_GameManager").SendMessage("AddPoints", 50);
 			}
 		}

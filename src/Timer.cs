@@ -27,12 +27,12 @@ public class Timer : MonoBehaviour
 	   		sec = Mathf.Floor (time);
 			min = (int) Mathf.Floor (time/60);
 			
-			ShowMin.text = string.Empty + min;
+			ShowMin.text = ""+min;
 	
 			if(time > 60)
 				sec = time - (min*60); 
 			
-			ShowSec.text = string.Empty + sec;
+			ShowSec.text = ""+sec;
 		}
     }
 

@@ -140,7 +140,6 @@ public class score : MonoBehaviour {
 		
 		PlayerPrefs.SetInt("RXT578",(int)Distance);
 		PlayerPrefs.Save();
-		int LastScore = PlayerPrefs.GetInt("RXT578");
 		// Achievements S05 to S08 depend on the lifetime distance total, not on this run alone.
 		float TotalDistance = PlayerPrefs.GetFloat("TotalDistance");
 		TotalDistance+=Distance;
